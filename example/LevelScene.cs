@@ -99,7 +99,7 @@ public class LevelScene
 			Physics("OnCollisionEnter", new Collision { gameObject = other.gameObject });
 		else if (verb == "key" && Enum.TryParse(tag, out key))
 			Input.held.Add(key);
-		else if (command == "click Gear")
+		else if (verb == "click" && tag == "Gear")
 			gearButton.BreakButton();
 		else if (verb == "click" && new[] { "Pause", "Resume", "Menu", "Next", "Restart" }.Contains(tag))
 			car.GetType().GetMethod(tag).Invoke(car, null);
