@@ -102,7 +102,7 @@ public class LevelScene
 		else if (verb == "click" && tag == "Gear")
 			gearButton.BreakButton();
 		else if (verb == "click" && new[] { "Pause", "Resume", "Menu", "Next", "Restart" }.Contains(tag))
-			car.GetType().GetMethod(tag).Invoke(car, null);
+			car.gameObject.SendMessage(tag);
 		else
 		{
 			Console.WriteLine(Commands);
