@@ -33,7 +33,7 @@ public class CarControl : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-		if (Input.GetKey (KeyCode.Escape)) {
+		if (Input.GetKey (KeyCode.Escape) && PauseButton.activeSelf) {
 			Pause ();
 		}
     }

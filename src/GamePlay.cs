@@ -42,7 +42,7 @@ public class GamePlay : MonoBehaviour
 	// Update is called once per frame
 	void Update()
 	{
-		if (Input.GetKey (KeyCode.Escape)) {
+		if (Input.GetKey (KeyCode.Escape) && PauseButton.activeSelf) {
 			Pause ();
 		}
 

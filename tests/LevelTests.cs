@@ -94,6 +94,8 @@ public class LevelTests
 		Assert.True(Shows("FailPanel"));
 		Assert.True(Asked("ShowUnityAdd", logged));
 		Assert.Equal(0, Time.timeScale);
+		Do("key Escape");
+		Assert.False(Shows("PausePanel"));
 	}
 
 	[Fact]
@@ -109,6 +111,8 @@ public class LevelTests
 		Assert.True(Shows("FailPanel"));
 		Assert.True(Asked("ShownativeaddLargeTopLeft", logged) && Asked("ShowUnityAdd", logged));
 		Assert.Equal("", Do("hit Wall"));
+		Do("key Escape");
+		Assert.False(Shows("PausePanel"));
 	}
 
 	[Fact]
