@@ -53,7 +53,7 @@ public class CarControl : MonoBehaviour
 				WinningSlider.value = WinningSlider.value + 10;
 
 				// The exact match relies on 500 being a multiple of the step of 10.
-				if (WinningSlider.value == 500)
+				if (WinningSlider.value == WinningSlider.maxValue)
 				{
 					WinningSlider.gameObject.SetActive (false);
 					if(MainMenu.levelno!=20)

@@ -71,7 +71,7 @@ public class GamePlay : MonoBehaviour
 				// Adds 10 per physics step in Win; 500 is reached exactly after 50 steps.
 				WinningSlider.value = WinningSlider.value + 10;
 
-				if (WinningSlider.value == 500)
+				if (WinningSlider.value == WinningSlider.maxValue)
 				{
 					WinningSlider.gameObject.SetActive (false);
 					if(MainMenu.levelno!=20)
